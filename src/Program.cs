@@ -1,8 +1,8 @@
-// Read the DefaultConnection string from configuration; the null-forgiving operator passes it on
-// unchecked even when the key is absent.
 var builder = WebApplication.CreateBuilder(args);
 
 // Get the connection string from the configuration
+// Read the DefaultConnection string from configuration; the null-forgiving operator passes it on
+// unchecked even when the key is absent.
 var conn = builder.Configuration.GetConnectionString("DefaultConnection");
 
 // Registreer services met de verbindingsreeks
