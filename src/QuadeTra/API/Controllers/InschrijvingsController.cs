@@ -34,7 +34,7 @@ public class InschrijvingsController : ControllerBase
         {
             // Any exception becomes status 500, with the full exception text appended to the
             // message.
-            return StatusCode(500, "Sorry, Er is iets mis gegaan in aan onze kant. Probeer het opnieuw. Of Contacteer onze IT afdeling. Error:" + error);
+            return StatusCode(StatusCodes.Status500InternalServerError, "Sorry, Er is iets mis gegaan in aan onze kant. Probeer het opnieuw. Of Contacteer onze IT afdeling. Error:" + error);
         }
     }
 
@@ -52,7 +52,7 @@ public class InschrijvingsController : ControllerBase
         }
         catch (System.Exception error)
         {
-            return StatusCode(500, "Sorry, Er is iets mis gegaan in aan onze kant. Probeer het opnieuw. Of Contacteer onze IT afdeling. Error:" + error);
+            return StatusCode(StatusCodes.Status500InternalServerError, "Sorry, Er is iets mis gegaan in aan onze kant. Probeer het opnieuw. Of Contacteer onze IT afdeling. Error:" + error);
         }
     }
 

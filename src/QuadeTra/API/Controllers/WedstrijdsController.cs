@@ -32,7 +32,7 @@ public class WedstrijdsController : ControllerBase
         }
         catch (System.Exception error)
         {
-            return StatusCode(500, "Sorry, Er is iets mis gegaan in aan onze kant. Probeer het opnieuw. Of Contacteer onze IT afdeling. Error:" + error);
+            return StatusCode(StatusCodes.Status500InternalServerError, "Sorry, Er is iets mis gegaan in aan onze kant. Probeer het opnieuw. Of Contacteer onze IT afdeling. Error:" + error);
         }
     }
 
@@ -50,7 +50,7 @@ public class WedstrijdsController : ControllerBase
         catch (System.Exception error)
         {
             // Every exception is reported as status 500 with its full text in the body.
-            return StatusCode(500, "Sorry, Er is iets mis gegaan in aan onze kant. Probeer het opnieuw. Of Contacteer onze IT afdeling. Error:" + error);
+            return StatusCode(StatusCodes.Status500InternalServerError, "Sorry, Er is iets mis gegaan in aan onze kant. Probeer het opnieuw. Of Contacteer onze IT afdeling. Error:" + error);
         }
     }
 
